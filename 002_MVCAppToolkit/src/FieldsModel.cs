@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using ZalveVex.Runtime;
+using ZalveVex.Library;
+using ZalveVex;
+using ZalveVex.ComponentModel;
+using ZalveVex.Runtime.ToolkitInterface;
+using ZalveVex.VisualStudio;
+using System.CodeDom.Compiler;
+using System.ComponentModel.Composition;
+using System.Linq.Expressions;
+using System.Diagnostics.CodeAnalysis;
+using MVCAppToolkit.CustomFormToolkit;
+
+namespace MVCAppToolkit
+{
+    #region Fields
+    /// <summary>
+    /// The <see cref="IFields"/> interface provides the contract for the <see cref="Fields"/> element.
+    /// </summary>
+    [GeneratedCode("ZalveVex Toolkit Library", "1.3.21.0")]
+    public partial interface IFields : IToolkitInterface
+    {
+        /// <summary>
+        /// Gets or sets the name of this element instance.
+        /// </summary>
+        /// <value>The name of this element instance.</value>
+        [Description("The name of this element instance.")]
+		[ParenthesizePropertyName(true)]
+		string InstanceName{get;set;}
+
+        /// <summary>
+        /// Gets or sets the order of this element relative to its siblings.
+        /// </summary>
+        /// <value>The order of this element relative to its siblings.</value>
+        [Description("The order of this element relative to its siblings.")]
+		[ReadOnly(true)]
+		double InstanceOrder{get;set;}
+
+        /// <summary>
+        /// Gets the references of this element.
+        /// </summary>
+        /// <value>The references of this element.</value>
+        [Description("The references of this element.")]
+		IEnumerable<IReference> References{get;}
+
+        /// <summary>
+        /// Gets or sets the notes of this element.
+        /// </summary>
+        /// <value>The notes of this element.</value>
+        [Description("Notes for this element.")]
+		[EditorAttribute(typeof(MultilineStringEditor), typeof(UITypeEditor))]
+		string Notes{get;set;}
+
+        /// <summary>
+        /// Gets if this element is within an active transaction.
+        /// </summary>
+        /// <value>If this element is within an active transaction.</value>
+        bool InTransaction{get;}
+
+        /// <summary>
+        /// Gets if this element is serializing.
+        /// </summary>
+        /// <value>If this element is serializing.</value>
+        bool IsSerializing{get;}
+
+        /// <summary>
+        /// Gets the parent of type 'IViewModel'.
+        /// </summary>
+        /// <value>The parent of type 'IViewModel'.</value>
+        IViewModel Parent { get; }
+
+        /// <summary>
+        /// Returns all of the contained 'IField'.
+        /// </summary>
+        /// <value>The contained 'IField'.</value>
+        IEnumerable<IField> Field { get; }
+        IField CreateField(string name, Action<IField> initializer = null, bool raiseInstantiateEvents = true);
+
+        /// <summary>
+        /// Deletes this instance from its parent container.
+        /// </summary>
+		void Delete();
+
+        /// <summary>
+        /// Gets the element as a generic collection.
+        /// </summary>
+        /// <returns>The element as a generic collection.</returns>
+		ICollection AsCollection();
+
+        /// <summary>
+        /// Gets the element as an implementation of type <typeparamref name="TGeneralizedInterface" />. 
+        /// The consumer of this method is responsible for checking the result for null if the implementation does not apply.
+        /// </summary>
+        /// <typeparam name="TGeneralizedInterface">The type of the interface to return an implementation for.</typeparam>
+        /// <returns>The element as an implementation of type <typeparamref name="TGeneralizedInterface" />.</returns>
+		TGeneralizedInterface As<TGeneralizedInterface>()
+			where TGeneralizedInterface : class;
+    }
+
+    /// <summary>
+    /// The fields for this view model.
+    /// </summary>
+    [ToolkitInterfaceProxy(
+        ExtensionId = "d3cf68b2-2c91-4401-a3fe-642e5b25ddbd",
+        DefinitionId = "ec4fe39f-a66f-40a2-b312-f977e0ee7920",
+        ProxyType = typeof(Fields))]
+    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
+    [GeneratedCode("ZalveVex Toolkit Library", "1.3.21.0")]
+    [Description("The fields for this view model.")]
+    internal class Fields : IFields
+    {
+        #region Fields
+        private IAbstractElement target;
+        private IAbstractElementProxy<IFields> proxy;
+        #endregion
+        #region Constructors
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Fields"/> class.
+		/// </summary>
+        [ImportingConstructor]
+        private Fields()
+		{
+		}
+
+        /// <summary>
+        /// Constructor invoked by ToolkitInterfaceLayer to support reflection™ based marshaling.
+        /// </summary>
+        /// <param name="target">The target element for this toolkit interface.</param>
+
+        public Fields(IAbstractElement target)
+        {
+            this.target = target;
+            this.proxy = ToolkitInterfaceLayer.ProxyFor<IFields>(target);
+        }
+        #endregion
+        #region Properties
+        /// <summary>
+        /// Gets or sets the name of this element instance.
+        /// </summary>
+        /// <value>The name of this element instance.</value>
+        [ParenthesizePropertyName(true)]
+		[Description("The name of this element instance.")]
+		public virtual string InstanceName{
+			get
+			{
+				return this.proxy.GetValue(() => InstanceName);
+			}
+			set
+			{
+				this.proxy.SetValue(() => InstanceName, value);
+			}
+		}
+
+        /// <summary>
+        /// Gets or sets the order of this element relative to its siblings.
+        /// </summary>
+        /// <value>The order of this element relative to its siblings.</value>
+        [Description("The order of this element relative to its siblings.")]
+		[ReadOnly(true)]
+		public virtual double InstanceOrder{
+			get
+			{
+				return this.proxy.GetValue(() => InstanceOrder);
+			}
+			set
+			{
+				this.proxy.SetValue(() => InstanceOrder, value);
+			}
+		}
+
+        /// <summary>
+        /// Gets the references of this element.
+        /// </summary>
+        /// <value>The references of this element.</value>
+        [Description("The references of this element.")]
+		public virtual IEnumerable<IReference> References{
+			get
+			{
+				return this.proxy.GetValue(() => References);
+			}
+		}
+
+        /// <summary>
+        /// Gets or sets the notes of this element.
+        /// </summary>
+        /// <value>The notes of this element.</value>
+        [Description("Notes for this element.")]
+		[EditorAttribute(typeof(MultilineStringEditor), typeof(UITypeEditor))]
+		public virtual string Notes{
+			get
+			{
+				return this.proxy.GetValue(() => Notes);
+			}
+			set
+			{
+				this.proxy.SetValue(() => Notes, value);
+			}
+		}
+
+        /// <summary>
+        /// Gets if this element is within an active transaction.
+        /// </summary>
+        /// <value>If this element is within an active transaction.</value>
+        public virtual bool InTransaction {
+			get
+			{
+				return this.proxy.GetValue(() => InTransaction);
+			}
+		}
+
+        /// <summary>
+        /// Gets if this element is serializing.
+        /// </summary>
+        /// <value>If this element is serializing.</value>
+        public virtual bool IsSerializing {
+			get
+			{
+				return this.proxy.GetValue(() => IsSerializing);
+			}
+		}
+
+        /// <summary>
+        /// Gets the parent of type <see cref="IViewModel"/>.
+        /// </summary>
+        /// <value>The parent of type <see cref="IViewModel"/>.</value>
+        public virtual IViewModel Parent
+        {
+			get
+			{
+				return this.target.Parent.As<IViewModel>();
+			}
+		}
+
+        /// <summary>
+        /// Returns all of the contained <see cref="IField"/>.
+        /// </summary>
+        /// <value>The contained <see cref="IField"/>.</value>
+        public virtual IEnumerable<IField> Field {
+			get
+			{
+				return this.proxy.GetElements(() => Field, element => new Field(element));
+			}
+		}
+
+        /// <summary>
+        /// Creates a new <see cref="IField"/> instance using the specified name.
+        /// </summary>
+        /// <param name="name">The new name.</param>
+        /// <param name="initializer">(Optional) Action to initialize the new instance before any events are raised.</param>
+        /// <param name="raiseInstantiateEvents">(Optional) Specify <see langword="true"/> to pass the initializer to create events as well.</param>
+        /// <returns>The added <see cref="IField"/> object.</returns>
+        public virtual IField CreateField(string name, Action<IField> initializer = null, bool raiseInstantiateEvents = true){
+			return this.proxy.CreateElement<IField>(name, initializer, raiseInstantiateEvents);
+		}
+        #endregion
+        #region Methods
+        /// <summary>
+        /// Deletes this instance from its parent container.
+        /// </summary>
+        public virtual void Delete()
+        {
+			this.target.Delete();
+		}
+
+        /// <summary>
+        /// Gets the element as a generic collection.
+        /// </summary>
+        /// <returns>The element as a generic collection.</returns>
+        public virtual ICollection AsCollection()
+        {
+            return this.As<ICollection>();
+        }
+
+        /// <summary>
+        /// Gets the element as an implementation of type <typeparamref name="TGeneralizedInterface" />. 
+        /// The consumer of this method is responsible for checking the result for null if the implementation does not apply.
+        /// </summary>
+        /// <typeparam name="TGeneralizedInterface">The type of the interface to return an implementation for.</typeparam>
+        /// <returns>The element as an implementation of type <typeparamref name="TGeneralizedInterface" />.</returns>
+        public virtual TGeneralizedInterface As<TGeneralizedInterface>()
+			where TGeneralizedInterface : class
+        {
+            return this.target as TGeneralizedInterface;
+        }
+        #endregion
+    }
+    #endregion
+}

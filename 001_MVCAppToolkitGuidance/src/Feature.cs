@@ -2,12 +2,10 @@ using System;
 using System.ComponentModel.Composition;
 using System.Windows;
 using Microsoft.VisualStudio.Shell;
-using Microsoft.VisualStudio.TeamArchitect.PowerTools.Features;
-using Microsoft.VisualStudio.TeamArchitect.PowerTools.Features.Serialization;
+using ZalveVex.Runtime.Guidance;
 using MVCAppToolkit.Guidance;
 using EnvDTE;
 using EnvDTE80;
-using Microsoft.VisualStudio.TemplateWizard;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Shell.Interop;
 
@@ -17,10 +15,10 @@ namespace MVCAppToolkit.Guidance
     /// The identifier here must stay equal to the GUID in the workflow's content links.
     /// </summary>
     [CLSCompliant(false), 
-     Feature("d3cf68b2-2c91-4401-a3fe-642e5b25ddbd", DefaultName = "Working with MVCAppToolkit")]
-    [Export(typeof(IFeatureExtension))]
+     GuidanceExtension("d3cf68b2-2c91-4401-a3fe-642e5b25ddbd", DefaultName = "Working with MVCAppToolkit")]
+    [Export(typeof(IGuidanceExtension))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
-    public class Feature : BlackboardFeatureExtension<ProcessWorkflow>
+    public class Feature : BlackboardGuidanceExtension<ProcessWorkflow>
     {
         /// <summary>
         /// Supplied by MEF import; it is not set before composition.

@@ -2,6 +2,7 @@ namespace MVCAppToolkit {
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
+    using System.ComponentModel.Design;
     using System.Diagnostics.CodeAnalysis;
     using System.Collections.Generic;
     using ZalveVex.Diagnostics;

@@ -5,16 +5,12 @@ namespace MVCAppToolkit {
     using System.Diagnostics.CodeAnalysis;
     using System.Collections.Generic;
     using ZalveVex.Diagnostics;
-    using ZalveVex.Library.Commands;
-    using ZalveVex.VisualStudio.Solution.Commands;
     using System.ComponentModel.Design;
-    using Microsoft.VisualStudio.ExtensibilityHosting;
     using Microsoft.VisualStudio.Shell;
     using System.ComponentModel.Composition;
     using EnvDTE;
     using ZalveVex.Runtime;
     using ZalveVex.Runtime.ToolkitInterface;
-    using ZalveVex.Runtime.Schema;
     using System.Linq.Expressions;
     
     

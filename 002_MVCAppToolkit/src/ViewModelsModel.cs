@@ -6,103 +6,17 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using ZalveVex.Runtime;
-using ZalveVex.Library;
 using ZalveVex;
-using ZalveVex.ComponentModel;
 using ZalveVex.Runtime.ToolkitInterface;
 using ZalveVex.VisualStudio;
 using System.CodeDom.Compiler;
 using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using System.Diagnostics.CodeAnalysis;
-using MVCAppToolkit.CustomFormToolkit;
 
 namespace MVCAppToolkit
 {
     #region ViewModels
-    /// <summary>
-    /// The <see cref="IViewModels"/> interface provides the contract for the <see cref="ViewModels"/> element.
-    /// </summary>
-    [GeneratedCode("ZalveVex Toolkit Library", "1.3.21.0")]
-    public partial interface IViewModels : IToolkitInterface
-    {
-        /// <summary>
-        /// Gets or sets the name of this element instance.
-        /// </summary>
-        /// <value>The name of this element instance.</value>
-        [Description("The name of this element instance.")]
-		[ParenthesizePropertyName(true)]
-		string InstanceName{get;set;}
-
-        /// <summary>
-        /// Gets or sets the order of this element relative to its siblings.
-        /// </summary>
-        /// <value>The order of this element relative to its siblings.</value>
-        [Description("The order of this element relative to its siblings.")]
-		[ReadOnly(true)]
-		double InstanceOrder{get;set;}
-
-        /// <summary>
-        /// Gets the references of this element.
-        /// </summary>
-        /// <value>The references of this element.</value>
-        [Description("The references of this element.")]
-		IEnumerable<IReference> References{get;}
-
-        /// <summary>
-        /// Gets or sets the notes of this element.
-        /// </summary>
-        /// <value>The notes of this element.</value>
-        [Description("Notes for this element.")]
-		[EditorAttribute(typeof(MultilineStringEditor), typeof(UITypeEditor))]
-		string Notes{get;set;}
-
-        /// <summary>
-        /// Gets if this element is within an active transaction.
-        /// </summary>
-        /// <value>If this element is within an active transaction.</value>
-        bool InTransaction{get;}
-
-        /// <summary>
-        /// Gets if this element is serializing.
-        /// </summary>
-        /// <value>If this element is serializing.</value>
-        bool IsSerializing{get;}
-
-        /// <summary>
-        /// Gets the parent of type 'IDefaultView'.
-        /// </summary>
-        /// <value>The parent of type 'IDefaultView'.</value>
-        IDefaultView Parent { get; }
-
-        /// <summary>
-        /// Returns all of the contained 'IViewModel'.
-        /// </summary>
-        /// <value>The contained 'IViewModel'.</value>
-        IEnumerable<IViewModel> ViewModel { get; }
-        IViewModel CreateViewModel(string name, Action<IViewModel> initializer = null, bool raiseInstantiateEvents = true);
-
-        /// <summary>
-        /// Deletes this instance from its parent container.
-        /// </summary>
-		void Delete();
-
-        /// <summary>
-        /// Gets the element as a generic collection.
-        /// </summary>
-        /// <returns>The element as a generic collection.</returns>
-		ICollection AsCollection();
-
-        /// <summary>
-        /// Gets the element as an implementation of type <typeparamref name="TGeneralizedInterface" />. 
-        /// The consumer of this method is responsible for checking the result for null if the implementation does not apply.
-        /// </summary>
-        /// <typeparam name="TGeneralizedInterface">The type of the interface to return an implementation for.</typeparam>
-        /// <returns>The element as an implementation of type <typeparamref name="TGeneralizedInterface" />.</returns>
-		TGeneralizedInterface As<TGeneralizedInterface>()
-			where TGeneralizedInterface : class;
-    }
-
     /// <summary>
     /// The view models for the web application.
     /// </summary>

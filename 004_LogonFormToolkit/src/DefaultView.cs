@@ -1,4 +1,5 @@
-using Microsoft.VisualStudio.Patterning.Runtime;
+using ZalveVex.Runtime;
+using ZalveVex.Runtime.ToolkitInterface;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.ComponentModel.Composition;

@@ -2,7 +2,6 @@ namespace SearchFormToolkit
 {
     using ZalveVex;
     using ZalveVex.Runtime;
-    using ZalveVex.Runtime.Schema;
     using ZalveVex.Runtime.ToolkitInterface;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;

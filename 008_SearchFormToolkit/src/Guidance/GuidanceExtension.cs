@@ -1,12 +1,8 @@
 using System.ComponentModel.Composition;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.VisualStudio.Shell;
-using ZalveVex.ComponentModel.Composition;
 using ZalveVex.Runtime;
 using ZalveVex.Runtime.Guidance;
-using ZalveVex.Runtime.Guidance.Extensions;
-using ZalveVex.Runtime.Schema;
-using ZalveVex.VisualStudio.Extensions;
 using ZalveVex.VisualStudio.Solution;
 using System;
 using ZalveVex;

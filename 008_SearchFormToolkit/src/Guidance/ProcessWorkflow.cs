@@ -5,7 +5,6 @@ using ZalveVex.Runtime;
 using ZalveVex.Runtime.Composition;
 using ZalveVex.Runtime.Guidance;
 using ZalveVex.Runtime.Guidance.Workflow;
-using ZalveVex.Runtime.Schema;
 
 namespace SearchFormToolkit.Guidance
 {

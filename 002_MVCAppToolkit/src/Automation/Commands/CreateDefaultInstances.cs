@@ -14,9 +14,7 @@ using ZalveVex.Runtime.References;
 using ZalveVex.Diagnostics;
 using ZalveVex.VisualStudio;
 using ZalveVex.VisualStudio.Solution;
-using ZalveVex.Library;
 using ZalveVex.Runtime.ToolkitInterface;
-using ZalveVex.ComponentModel;
 using System.IO;
 
 namespace MVCAppToolkit.Automation.Commands

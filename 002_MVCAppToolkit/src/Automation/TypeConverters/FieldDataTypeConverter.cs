@@ -7,13 +7,8 @@ namespace MVCAppToolkit.Automation.TypeConverters {
     using System.CodeDom.Compiler;
     using ZalveVex.Diagnostics;
     using ZalveVex.Runtime;
-    using ZalveVex.Runtime.Commands;
     using ZalveVex.Runtime.Composition;
     using ZalveVex.Runtime.Guidance;
-    using ZalveVex.Runtime.Guidance.Properties;
-    using ZalveVex.Runtime.Store;
-    using ZalveVex.Runtime.TypeConverters;
-    using ZalveVex.Extensibility;
     
     /// <summary>
     /// Provides the list of data types that a field can have.

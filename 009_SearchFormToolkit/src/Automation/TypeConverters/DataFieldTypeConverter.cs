@@ -6,7 +6,6 @@ using ZalveVex;
 using ZalveVex.Diagnostics;
 using ZalveVex.VisualStudio.Solution;
 using MVCAppToolkit;
-using SearchFormToolkit.Templates;
 using ZalveVex.Runtime.ToolkitInterface;
 using ZalveVex.Runtime;
 

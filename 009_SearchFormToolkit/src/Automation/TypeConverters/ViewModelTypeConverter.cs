@@ -7,8 +7,6 @@ using ZalveVex.VisualStudio.Solution;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using MVCAppToolkit;
-using ZalveVex.VisualStudio.Solution.Templates;
-using SearchFormToolkit.Templates;
 using ZalveVex.Runtime.ToolkitInterface;
 using ZalveVex.Runtime;
 

@@ -21,9 +21,7 @@ namespace ZalveVex.Tests
 
         private static IGuidanceExtension Compose(string extensionId)
         {
-            var catalog = new AggregateCatalog(
-                new AssemblyCatalog(typeof(MVCAppToolkit.Guidance.Feature).Assembly),
-                new AssemblyCatalog(typeof(SearchFormToolkit.Guidance.GuidanceExtension).Assembly));
+            var catalog = ToolkitCatalog.Create(typeof(MVCAppToolkit.Guidance.Feature).Assembly, typeof(SearchFormToolkit.Guidance.GuidanceExtension).Assembly);
             var container = new CompositionContainer(catalog);
             var batch = new CompositionBatch();
             batch.AddExportedValue<SVsServiceProvider>(new HostServiceProvider());

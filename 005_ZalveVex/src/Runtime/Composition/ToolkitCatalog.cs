@@ -1,0 +1,31 @@
+using System.ComponentModel.Composition.Hosting;
+using System.Linq;
+using System.Reflection;
+
+namespace ZalveVex.Runtime.Composition
+{
+    /// <summary>
+    /// The parts of toolkit assemblies, for composition.
+    /// </summary>
+    public static class ToolkitCatalog
+    {
+        /// <summary>
+        /// Creates a catalog of the types of the assemblies that can be loaded here: a type whose
+        /// dependencies are missing, such as a WPF wizard where WPF is absent, is left out.
+        /// </summary>
+        public static TypeCatalog Create(params Assembly[] assemblies)
+        {
+            return new TypeCatalog(assemblies.SelectMany(assembly =>
+            {
+                try
+                {
+                    return assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    return ex.Types.Where(type => type != null).ToArray();
+                }
+            }));
+        }
+    }
+}

@@ -13,7 +13,6 @@ namespace ZalveVex.Runtime.Store
 	using Microsoft.VisualStudio.Modeling;
 	using Microsoft.VisualStudio.Modeling.Validation;
 	using Microsoft.VisualStudio.Modeling.Design;
-	using Microsoft.VisualStudio.Modeling.DslDiagrams;
 	using Microsoft.VisualStudio.Modeling.Diagrams;
 	
 	

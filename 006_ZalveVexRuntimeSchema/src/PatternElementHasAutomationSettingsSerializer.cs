@@ -12,9 +12,7 @@ namespace ZalveVex.Runtime.Schema
 	using System.Windows.Forms.Design;
 	using Microsoft.VisualStudio;
 	using Microsoft.VisualStudio.Modeling;
-	using Microsoft.VisualStudio.Modeling.Serialization;
 	using Microsoft.VisualStudio.Modeling.Diagrams;
-	using Microsoft.VisualStudio.Modeling.Diagrams.Serialization;
 
 	/// <summary>
 	/// Relationship  PatternElementHasAutomationSettings

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.VisualStudio.Modeling;
-using Microsoft.VisualStudio.Modeling.Integration;
-using Microsoft.VisualStudio.Modeling.Integration.Shell;
-using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Modeling.Validation;
 using System.Diagnostics;
 namespace ZalveVex.Runtime.Schema

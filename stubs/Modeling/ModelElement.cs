@@ -25,7 +25,7 @@ namespace Microsoft.VisualStudio.Modeling
             }
 
             this.Partition = partition;
-            var assignments = propertyAssignments ?? new PropertyAssignment[0];
+            var assignments = (propertyAssignments ?? new PropertyAssignment[0]).Where(a => a != null).ToArray();
             var id = assignments.FirstOrDefault(a => a.PropertyId == ElementFactory.IdPropertyAssignment);
             this.Id = id != null ? (Guid)id.Value : Guid.NewGuid();
             foreach (var assignment in assignments.Where(a => a.PropertyId != ElementFactory.IdPropertyAssignment))
@@ -143,7 +143,7 @@ namespace Microsoft.VisualStudio.Modeling
 
         internal static ElementLink Create(DomainRelationshipInfo relationship, Partition partition, params RoleAssignment[] roleAssignments)
         {
-            return (ElementLink)Activator.CreateInstance(relationship.ImplementationClass, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { partition, roleAssignments, null }, null);
+            return (ElementLink)Activator.CreateInstance(relationship.ImplementationClass, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { partition, roleAssignments, new PropertyAssignment[0] }, null);
         }
 
         internal ModelElement GetRolePlayer(Guid domainRoleId)

@@ -305,7 +305,12 @@ namespace Microsoft.VisualStudio.Modeling
                 writer.WriteAttributeString("dslVersion", rootElementSettings.Version.ToString(4));
             }
 
-            writer.WriteAttributeString("Id", element.Id.ToString("D", CultureInfo.InvariantCulture));
+            var relationshipSerializer = this as DomainRelationshipXmlSerializer;
+            if (relationshipSerializer == null || relationshipSerializer.SerializesId)
+            {
+                writer.WriteAttributeString("Id", element.Id.ToString("D", CultureInfo.InvariantCulture));
+            }
+
             this.WritePropertiesAsAttributes(serializationContext, element, writer);
             if (!serializationContext.Result.Failed)
             {
@@ -396,6 +401,84 @@ namespace Microsoft.VisualStudio.Modeling
         public int Line { get; set; }
 
         public int Column { get; set; }
+
+        /// <summary>
+        /// Gets or sets the qualifier that the name is unique within.
+        /// </summary>
+        public string Qualifier { get; set; }
+    }
+
+    /// <summary>
+    /// Finds the elements that monikers name.
+    /// </summary>
+    public interface IMonikerResolver
+    {
+        ModelElement Resolve(Moniker moniker);
+    }
+
+    /// <summary>
+    /// Resolves monikers by the qualified names that the serializers give the elements it is told of.
+    /// </summary>
+    public class SimpleMonikerResolver : IMonikerResolver
+    {
+        private readonly DomainXmlSerializerDirectory directory;
+        private readonly Dictionary<string, ModelElement> elements = new Dictionary<string, ModelElement>();
+
+        public SimpleMonikerResolver(Store store, DomainXmlSerializerDirectory directory)
+        {
+            this.directory = directory;
+        }
+
+        /// <summary>
+        /// Registers the element under its moniker; throws when another element has the same one.
+        /// </summary>
+        public void ProcessAddedElement(ModelElement element)
+        {
+            var serializer = this.directory.GetSerializer(element.GetDomainClass().Id);
+            if (serializer == null || string.IsNullOrEmpty(serializer.MonikerTagName))
+            {
+                return;
+            }
+
+            var moniker = GetKey(serializer.GetMonikerQualifier(this.directory, element), serializer.CalculateQualifiedName(this.directory, element));
+            ModelElement existing;
+            if (this.elements.TryGetValue(moniker, out existing) && existing != element)
+            {
+                throw new AmbiguousMonikerException(moniker, existing);
+            }
+
+            this.elements[moniker] = element;
+        }
+
+        public void Reset()
+        {
+            this.elements.Clear();
+        }
+
+        public ModelElement Resolve(Moniker moniker)
+        {
+            ModelElement element;
+            return this.elements.TryGetValue(GetKey(moniker.Qualifier, moniker.Key.MonikerName), out element) && element.GetDomainClass().IsDerivedFrom(moniker.Key.MonikerDomainClassId) ? element : null;
+        }
+
+        private static string GetKey(string qualifier, string name)
+        {
+            return (qualifier ?? string.Empty) + "/" + name;
+        }
+    }
+
+    public class AmbiguousMonikerException : Exception
+    {
+        public AmbiguousMonikerException(string moniker, ModelElement element)
+            : base("The moniker '" + moniker + "' names more than one element.")
+        {
+            this.Moniker = moniker;
+            this.Element = element;
+        }
+
+        public string Moniker { get; private set; }
+
+        public ModelElement Element { get; private set; }
     }
 
     public static class SerializationUtilities
@@ -473,6 +556,11 @@ namespace Microsoft.VisualStudio.Modeling
             if (value is Guid)
             {
                 return ((Guid)(object)value).ToString("D", CultureInfo.InvariantCulture);
+            }
+
+            if (value is bool)
+            {
+                return XmlConvert.ToString((bool)(object)value);
             }
 
             return TypeDescriptor.GetConverter(typeof(T)).ConvertToInvariantString(value);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.VisualStudio.Modeling;
 
 namespace ZalveVex.Runtime.Store
@@ -43,7 +44,12 @@ namespace ZalveVex.Runtime.Store
 
 		public IAbstractElementInfo Info
 		{
-			get { return null; }
+			get
+			{
+				var view = ViewHasElements.GetView(this);
+				var container = view != null ? (IElementInfoContainer)view.Info : this.Owner != null ? this.Owner.Info : null;
+				return container == null ? null : container.Elements.FirstOrDefault(e => e.Id == this.DefinitionId);
+			}
 		}
 
 		public IView View
@@ -85,6 +91,7 @@ namespace ZalveVex.Runtime.Store
 		{
 			var product = new Product(this.Partition) { DefinitionId = productId, ExtensionId = toolkitId, InstanceName = instanceName };
 			this.ExtensionProducts.Add(product);
+			product.Initialize();
 			return product;
 		}
 
@@ -93,7 +100,27 @@ namespace ZalveVex.Runtime.Store
 			element.DefinitionId = definitionId;
 			element.InstanceName = instanceName;
 			container.Add(element);
+			var info = element.Info;
+			if (info != null)
+			{
+				element.DefinitionName = info.Name;
+				element.CreateProperties(info.Properties);
+				CreateAutomaticElements(info, element, element.Elements);
+			}
+
 			return element;
+		}
+
+		/// <summary>
+		/// Creates the elements and collections that the definition creates with their parent.
+		/// </summary>
+		internal static void CreateAutomaticElements(IElementInfoContainer info, ModelElement parent, LinkedElementCollection<AbstractElement> container)
+		{
+			var partition = parent.Partition;
+			foreach (var child in info.Elements.Where(e => e.AutoCreate))
+			{
+				Create(child.IsCollection ? (AbstractElement)new Collection(partition) : new Element(partition), child.Id, child.Name, container);
+			}
 		}
 	}
 

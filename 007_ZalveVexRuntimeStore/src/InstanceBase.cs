@@ -66,6 +66,14 @@ namespace ZalveVex.Runtime.Store
 			get { return this.Store.InSerializationTransaction; }
 		}
 
+		/// <summary>
+		/// Gets the product state that holds the instance.
+		/// </summary>
+		internal virtual ProductState ProductState
+		{
+			get { return this.Parent == null ? null : ((InstanceBase)this.Parent).ProductState; }
+		}
+
 		void IInstanceBase.Delete()
 		{
 			this.Delete();
@@ -126,6 +134,17 @@ namespace ZalveVex.Runtime.Store
 		IEnumerable<IReference> IProductElement.References
 		{
 			get { return this.References; }
+		}
+
+		/// <summary>
+		/// Creates the properties that the definition declares, with their default values.
+		/// </summary>
+		internal void CreateProperties(IEnumerable<IPropertyInfo> properties)
+		{
+			foreach (var info in properties)
+			{
+				this.Properties.Add(new Property(this.Partition) { DefinitionId = info.Id, DefinitionName = info.Name, RawValue = string.IsNullOrEmpty(info.DefaultValue) ? null : info.DefaultValue });
+			}
 		}
 
 		public IReference AddReference(string kind, string value)

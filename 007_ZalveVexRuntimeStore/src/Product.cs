@@ -42,14 +42,6 @@ namespace ZalveVex.Runtime.Store
 		}
 
 		/// <summary>
-		/// Gets the product state that holds the product at its root, or null for an extension product.
-		/// </summary>
-		public ProductState ProductState
-		{
-			get { return ProductStateHasProducts.GetProductState(this); }
-		}
-
-		/// <summary>
 		/// Gets the element that the product extends, or null for a product at the root.
 		/// </summary>
 		public AbstractElement Owner
@@ -62,14 +54,53 @@ namespace ZalveVex.Runtime.Store
 			get { return this.Owner; }
 		}
 
+		internal override ProductState ProductState
+		{
+			get { return this.Owner == null ? ProductStateHasProducts.GetProductState(this) : this.Owner.ProductState; }
+		}
+
+		/// <summary>
+		/// Gets the pattern of the installed toolkit that the product was created from.
+		/// </summary>
 		public IPatternInfo Info
 		{
-			get { return null; }
+			get
+			{
+				var toolkit = this.ToolkitInfo as InstalledToolkit;
+				return toolkit != null && toolkit.Pattern.Id == this.DefinitionId ? toolkit.Pattern : null;
+			}
 		}
 
 		public IProductToolkitInfo ToolkitInfo
 		{
-			get { return new ProductToolkitInfo(this.ExtensionId); }
+			get
+			{
+				var productState = this.ProductState;
+				var toolkit = productState == null ? null : productState.Toolkits.FirstOrDefault(t => t.Identifier == this.ExtensionId);
+				return (IProductToolkitInfo)toolkit ?? new ProductToolkitInfo(this.ExtensionId);
+			}
+		}
+
+		/// <summary>
+		/// Gives the new product the name, properties and views of its pattern, and the elements
+		/// that each view creates with it.
+		/// </summary>
+		internal void Initialize()
+		{
+			var info = this.Info;
+			if (info == null)
+			{
+				return;
+			}
+
+			this.DefinitionName = info.Name;
+			this.CreateProperties(info.Properties);
+			foreach (var viewInfo in info.Views)
+			{
+				var view = new View(this.Partition) { DefinitionId = viewInfo.Id, DefinitionName = viewInfo.Name };
+				this.Views.Add(view);
+				AbstractElement.CreateAutomaticElements(viewInfo, view, view.Elements);
+			}
 		}
 
 		IEnumerable<IView> IProduct.Views
@@ -112,5 +143,10 @@ namespace ZalveVex.Runtime.Store
 		{
 			get { return ProductStateHasProducts.GetProducts(this); }
 		}
+
+		/// <summary>
+		/// Gets or sets the installed toolkits that the products come from.
+		/// </summary>
+		internal IEnumerable<InstalledToolkit> Toolkits { get; set; } = new InstalledToolkit[0];
 	}
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.IO;
 using Microsoft.VisualStudio.Modeling;
 
@@ -40,6 +42,15 @@ namespace ZalveVex.Runtime.Store
 		/// </summary>
 		public static ProductStateStore Open(string fileName, SerializationResult result)
 		{
+			return Open(fileName, new InstalledToolkit[0], result);
+		}
+
+		/// <summary>
+		/// Opens the state file, or a new state when the file does not exist, with the installed
+		/// toolkits that its products come from.
+		/// </summary>
+		public static ProductStateStore Open(string fileName, IEnumerable<InstalledToolkit> toolkits, SerializationResult result)
+		{
 			var store = new global::Microsoft.VisualStudio.Modeling.Store(typeof(ProductStateStoreDomainModel));
 			ProductState productState;
 			if (File.Exists(fileName))
@@ -55,7 +66,30 @@ namespace ZalveVex.Runtime.Store
 				}
 			}
 
-			return productState == null ? null : new ProductStateStore(store, productState, fileName);
+			if (productState == null)
+			{
+				return null;
+			}
+
+			productState.Toolkits = toolkits.ToList();
+			return new ProductStateStore(store, productState, fileName);
+		}
+
+		/// <summary>
+		/// Creates a product of the installed toolkit, with its views and the elements they create with it.
+		/// </summary>
+		public IProduct CreateProduct(string toolkitId, string instanceName)
+		{
+			var toolkit = this.productState.Toolkits.FirstOrDefault(t => t.Identifier == toolkitId);
+			if (toolkit == null)
+			{
+				throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, "The toolkit '{0}' is not installed.", toolkitId), "toolkitId");
+			}
+
+			var product = new Product(this.store.DefaultPartitionForClass(Product.DomainClassId)) { DefinitionId = toolkit.Pattern.Id, ExtensionId = toolkitId, InstanceName = instanceName };
+			this.productState.Products.Add(product);
+			product.Initialize();
+			return product;
 		}
 
 		/// <summary>

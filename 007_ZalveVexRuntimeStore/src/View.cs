@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.VisualStudio.Modeling;
 
 namespace ZalveVex.Runtime.Store
@@ -31,6 +32,14 @@ namespace ZalveVex.Runtime.Store
 		public override IInstanceBase Parent
 		{
 			get { return this.Product; }
+		}
+
+		/// <summary>
+		/// Gets the definition of the view.
+		/// </summary>
+		internal IViewInfo Info
+		{
+			get { return this.Product == null || this.Product.Info == null ? null : this.Product.Info.Views.FirstOrDefault(v => v.Id == this.DefinitionId); }
 		}
 
 		IProduct IView.Product

@@ -268,7 +268,7 @@ namespace Microsoft.VisualStudio.Modeling
 
         public static ReadOnlyCollection<T> GetElementLinks<T>(ModelElement element, Guid domainRoleId) where T : ElementLink
         {
-            return element.Links.OfType<T>().Where(link => link.GetRolePlayer(domainRoleId) == element).ToList().AsReadOnly();
+            return element.Links.OfType<T>().Where(link => link.Plays(element, domainRoleId)).ToList().AsReadOnly();
         }
     }
 

@@ -246,7 +246,8 @@ namespace Microsoft.VisualStudio.Modeling
         /// </summary>
         internal bool Plays(ModelElement element, Guid domainRoleId)
         {
-            return this.GetRolePlayer(domainRoleId) == element;
+            var relationship = this.Relationship;
+            return (relationship.SourceRole.Id == domainRoleId || relationship.TargetRole.Id == domainRoleId) && this.GetRolePlayer(domainRoleId) == element;
         }
     }
 

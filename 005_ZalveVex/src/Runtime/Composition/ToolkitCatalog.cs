@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Reflection;
@@ -15,17 +17,22 @@ namespace ZalveVex.Runtime.Composition
         /// </summary>
         public static TypeCatalog Create(params Assembly[] assemblies)
         {
-            return new TypeCatalog(assemblies.SelectMany(assembly =>
+            return new TypeCatalog(assemblies.SelectMany(GetLoadableTypes));
+        }
+
+        /// <summary>
+        /// Gets the types of the assembly that can be loaded here.
+        /// </summary>
+        public static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+        {
+            try
             {
-                try
-                {
-                    return assembly.GetTypes();
-                }
-                catch (ReflectionTypeLoadException ex)
-                {
-                    return ex.Types.Where(type => type != null).ToArray();
-                }
-            }));
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(type => type != null).ToArray();
+            }
         }
     }
 }

@@ -5,6 +5,8 @@ using Microsoft.VisualStudio.Modeling;
 using Xunit;
 using ZalveVex.Runtime.Store;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ZalveVex.Tests
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using ZalveVex.Library.Automation;
 using ZalveVex.Modeling;
 
@@ -47,6 +48,17 @@ namespace ZalveVex.Runtime.Schema
 					new DomainXmlSerializerDirectoryEntry(PatternElementHasProperties.DomainClassId, typeof(PatternElementHasPropertiesSerializer)),
 					new DomainXmlSerializerDirectoryEntry(PatternElementHasAutomationSettings.DomainClassId, typeof(PatternElementHasAutomationSettingsSerializer)),
 					new DomainXmlSerializerDirectoryEntry(CustomizableElementHasPolicy.DomainClassId, typeof(CustomizableElementHasPolicySerializer)),
+					new DomainXmlSerializerDirectoryEntry(PatternModelSchemaDiagramBase.DomainClassId, typeof(PatternModelSchemaDiagramSerializer)),
+					new DomainXmlSerializerDirectoryEntry(PatternShapeBase.DomainClassId, typeof(PatternShapeSerializer)),
+					new DomainXmlSerializerDirectoryEntry(ViewShapeBase.DomainClassId, typeof(ViewShapeSerializer)),
+					new DomainXmlSerializerDirectoryEntry(ElementShapeBase.DomainClassId, typeof(ElementShapeSerializer)),
+					new DomainXmlSerializerDirectoryEntry(CollectionShapeBase.DomainClassId, typeof(CollectionShapeSerializer)),
+					new DomainXmlSerializerDirectoryEntry(ExtensionPointShapeBase.DomainClassId, typeof(ExtensionPointShapeSerializer)),
+					new DomainXmlSerializerDirectoryEntry(PatternElementConnector.DomainClassId, typeof(PatternElementConnectorSerializer)),
+					new DomainXmlSerializerDirectoryEntry(ViewHasElementsConnector.DomainClassId, typeof(ViewHasElementsConnectorSerializer)),
+					new DomainXmlSerializerDirectoryEntry(ElementHasElementsConnector.DomainClassId, typeof(ElementHasElementsConnectorSerializer)),
+					new DomainXmlSerializerDirectoryEntry(ElementHasExtensionPointsConnector.DomainClassId, typeof(ElementHasExtensionPointsConnectorSerializer)),
+					new DomainXmlSerializerDirectoryEntry(ViewHasExtensionPointsConnector.DomainClassId, typeof(ViewHasExtensionPointsConnectorSerializer)),
 				}.AsReadOnly();
 			}
 		}
@@ -90,6 +102,38 @@ namespace ZalveVex.Runtime.Schema
 		protected override string XmlNamespace
 		{
 			get { return PatternModelSerializationBehavior.DomainModelXmlNamespace; }
+		}
+
+		/// <summary>
+		/// Creates the diagram of the pattern definition, with a shape for each element it maps.
+		/// </summary>
+		public Diagram CreateDiagram(PatternModelSchema patternModel)
+		{
+			var diagram = new PatternModelSchemaDiagram(patternModel.Partition);
+			diagram.Associate(patternModel);
+			return diagram;
+		}
+
+		/// <summary>
+		/// Reads the diagram of the pattern definition from the file, and adds shapes for what the file lacks.
+		/// </summary>
+		public Diagram LoadDiagram(SerializationResult serializationResult, PatternModelSchema patternModel, string fileName)
+		{
+			var diagram = this.LoadRoot<PatternModelSchemaDiagram>(serializationResult, patternModel.Store, fileName, PatternModelSchemaDiagramBase.DomainClassId);
+			if (diagram != null)
+			{
+				diagram.Associate(patternModel);
+			}
+
+			return diagram;
+		}
+
+		/// <summary>
+		/// Writes the diagram to the file.
+		/// </summary>
+		public void SaveDiagram(SerializationResult serializationResult, Diagram diagram, string fileName)
+		{
+			this.SaveRoot(serializationResult, diagram, fileName);
 		}
 
 		/// <summary>

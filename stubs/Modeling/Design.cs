@@ -32,3 +32,19 @@ namespace Microsoft.VisualStudio.Modeling.Design
         }
     }
 }
+
+namespace Microsoft.VisualStudio.Modeling.Design
+{
+    /// <summary>
+    /// An item of the toolbox of a modeling designer.
+    /// </summary>
+    public class ModelingToolboxItem : System.Drawing.Design.ToolboxItem
+    {
+        public ModelingToolboxItem(string id)
+        {
+            this.Id = id;
+        }
+
+        public string Id { get; private set; }
+    }
+}

@@ -23,13 +23,13 @@ namespace Microsoft.VisualStudio.Modeling
             this.EventManagerDirectory = new EventManagerDirectory();
             foreach (var type in domainModelTypes.Select(t => t.Assembly).Distinct().SelectMany(a => a.GetTypes()))
             {
-                var ruleOn = (RuleOnAttribute)Attribute.GetCustomAttribute(type, typeof(RuleOnAttribute), false);
-                if (ruleOn != null && !type.IsAbstract && typeof(Rule).IsAssignableFrom(type))
+                var ruleOn = (RuleOnAttribute[])Attribute.GetCustomAttributes(type, typeof(RuleOnAttribute), false);
+                if (ruleOn.Length > 0 && !type.IsAbstract && typeof(Rule).IsAssignableFrom(type))
                 {
                     var rule = (Rule)Activator.CreateInstance(type, true);
-                    rule.RuleOn = ruleOn.TypeRuleOn;
-                    rule.FireTime = ruleOn.FireTime;
-                    rule.IsEnabled = !ruleOn.InitiallyDisabled;
+                    rule.RuleOn = ruleOn.Select(attribute => attribute.TypeRuleOn).ToArray();
+                    rule.FireTime = ruleOn[0].FireTime;
+                    rule.IsEnabled = !ruleOn[0].InitiallyDisabled;
                     this.rules.Add(rule);
                 }
             }
@@ -130,7 +130,7 @@ namespace Microsoft.VisualStudio.Modeling
             }
 
             var transaction = this.TransactionManager.CurrentTransaction;
-            foreach (var rule in this.rules.OfType<TRule>().Where(r => r.IsEnabled && r.RuleOn.IsInstanceOfType(element)))
+            foreach (var rule in this.rules.OfType<TRule>().Where(r => r.IsEnabled && r.RuleOn.Any(type => type.IsInstanceOfType(element))))
             {
                 if (rule.FireTime == TimeToFire.TopLevelCommit && transaction != null)
                 {
@@ -371,7 +371,7 @@ namespace Microsoft.VisualStudio.Modeling
 
     public abstract class Rule
     {
-        internal Type RuleOn { get; set; }
+        internal Type[] RuleOn { get; set; }
 
         internal TimeToFire FireTime { get; set; }
 

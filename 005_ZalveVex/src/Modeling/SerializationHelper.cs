@@ -235,13 +235,21 @@ namespace ZalveVex.Modeling
         /// </summary>
         public TRoot LoadModel(SerializationResult serializationResult, Store store, string fileName)
         {
+            return this.LoadRoot<TRoot>(serializationResult, store, fileName, this.RootDomainClassId);
+        }
+
+        /// <summary>
+        /// Reads the root element of the given class, and all it holds, from the file into the store.
+        /// </summary>
+        protected T LoadRoot<T>(SerializationResult serializationResult, Store store, string fileName, Guid rootDomainClassId) where T : ModelElement
+        {
             var context = new SerializationContext(this.CreateDirectory(), fileName, serializationResult);
             using (var transaction = store.TransactionManager.BeginTransaction("Load " + Path.GetFileName(fileName), true))
             using (var reader = XmlReader.Create(fileName, new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true, IgnoreProcessingInstructions = true }))
             {
                 reader.MoveToContent();
-                var serializer = context.Directory.GetSerializer(this.RootDomainClassId);
-                var root = serializer.TryCreateInstance(context, reader, store.DefaultPartitionForClass(this.RootDomainClassId)) as TRoot;
+                var serializer = context.Directory.GetSerializer(rootDomainClassId);
+                var root = serializer.TryCreateInstance(context, reader, store.DefaultPartitionForClass(rootDomainClassId)) as T;
                 if (root == null)
                 {
                     SerializationMessages.UnexpectedXmlElement(context, reader);
@@ -250,7 +258,11 @@ namespace ZalveVex.Modeling
                 }
 
                 serializer.Read(context, root, reader);
-                this.OnModelRead(context, root);
+                if (root is TRoot)
+                {
+                    this.OnModelRead(context, (TRoot)(object)root);
+                }
+
                 if (serializationResult.Failed)
                 {
                     return null;
@@ -265,6 +277,14 @@ namespace ZalveVex.Modeling
         /// Writes the model to the file.
         /// </summary>
         public void SaveModel(SerializationResult serializationResult, TRoot root, string fileName)
+        {
+            this.SaveRoot(serializationResult, root, fileName);
+        }
+
+        /// <summary>
+        /// Writes the root element, and all it holds, to the file.
+        /// </summary>
+        protected void SaveRoot(SerializationResult serializationResult, ModelElement root, string fileName)
         {
             var context = new SerializationContext(this.CreateDirectory(), fileName, serializationResult);
             using (var writer = XmlWriter.Create(fileName, new XmlWriterSettings { Indent = true }))

@@ -314,16 +314,12 @@ namespace ZalveVex.Runtime.Schema
 			while (!serializationContext.Result.Failed && reader.NodeType == XmlNodeType.Element)
 			{
 				base.ReadElements(serializationContext, element, reader);
-				var links = reader.NodeType != XmlNodeType.Element ? null
-					: reader.LocalName == "childElement" ? (Guid?)ElementHasElements.DomainClassId
-					: reader.LocalName == "childExtensionPoint" ? (Guid?)ElementHasExtensionPoints.DomainClassId
-					: null;
-				if (links == null)
+				var read = PatternModelSerializationHelper.Instance.ReadLinks(serializationContext, element, reader, ElementHasElements.DomainClassId, ElementHasElements.ParentElementDomainRoleId)
+					| PatternModelSerializationHelper.Instance.ReadLinks(serializationContext, element, reader, ElementHasExtensionPoints.DomainClassId, ElementHasExtensionPoints.ParentElementDomainRoleId);
+				if (!read)
 				{
 					return;
 				}
-
-				PatternModelSerializationHelper.Instance.ReadLinks(serializationContext, element, reader, links.Value, links == ElementHasElements.DomainClassId ? ElementHasElements.ParentElementDomainRoleId : ElementHasExtensionPoints.ParentElementDomainRoleId);
 			}
 		}
 
@@ -450,16 +446,12 @@ namespace ZalveVex.Runtime.Schema
 			while (!serializationContext.Result.Failed && reader.NodeType == XmlNodeType.Element)
 			{
 				base.ReadElements(serializationContext, element, reader);
-				var links = reader.NodeType != XmlNodeType.Element ? null
-					: reader.LocalName == "elements" ? (Guid?)ViewHasElements.DomainClassId
-					: reader.LocalName == "extensionPoints" ? (Guid?)ViewHasExtensionPoints.DomainClassId
-					: null;
-				if (links == null)
+				var read = PatternModelSerializationHelper.Instance.ReadLinks(serializationContext, element, reader, ViewHasElements.DomainClassId, ViewHasElements.ViewSchemaDomainRoleId)
+					| PatternModelSerializationHelper.Instance.ReadLinks(serializationContext, element, reader, ViewHasExtensionPoints.DomainClassId, ViewHasExtensionPoints.ViewSchemaDomainRoleId);
+				if (!read)
 				{
 					return;
 				}
-
-				PatternModelSerializationHelper.Instance.ReadLinks(serializationContext, element, reader, links.Value, links == ViewHasElements.DomainClassId ? ViewHasElements.ViewSchemaDomainRoleId : ViewHasExtensionPoints.ViewSchemaDomainRoleId);
 			}
 		}
 

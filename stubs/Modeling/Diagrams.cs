@@ -796,10 +796,11 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
         private void CreateShapes()
         {
-            var elements = this.Store.ElementDirectory.AllElements.Where(element => !element.IsDeleted && !(element is PresentationElement) && this.IsUnderSubject(element)).ToList();
+            var presented = new HashSet<ModelElement>(this.NestedChildShapes.Select(shape => shape.ModelElement));
+            var elements = this.Store.ElementDirectory.AllElements.Where(element => !element.IsDeleted && !(element is PresentationElement) && !presented.Contains(element) && this.IsUnderSubject(element)).ToList();
             foreach (var element in elements.Where(e => !(e is ElementLink)).Concat(elements.Where(e => e is ElementLink)))
             {
-                if (this.AddsShapeFor(element) && !PresentationViewsSubject.GetPresentation(element).OfType<ShapeElement>().Any(shape => shape.Diagram == this))
+                if (this.AddsShapeFor(element))
                 {
                     var shape = this.CreateShapeFor(element);
                     if (shape != null)

@@ -157,22 +157,26 @@ namespace ZalveVex.Modeling
 
         /// <summary>
         /// Reads the links written in full that the reader is on, each holding its target element,
-        /// with the parent in the given role.
+        /// with the parent in the given role. Returns whether it read any.
         /// </summary>
-        public void ReadLinks(SerializationContext serializationContext, ModelElement parent, XmlReader reader, Guid linkClassId, Guid parentRoleId)
+        public bool ReadLinks(SerializationContext serializationContext, ModelElement parent, XmlReader reader, Guid linkClassId, Guid parentRoleId)
         {
             var serializer = (DomainRelationshipXmlSerializer)serializationContext.Directory.GetSerializer(linkClassId);
+            var read = false;
             while (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
             {
                 var link = serializer.TryCreateInstance(serializationContext, reader, parent.Partition) as ElementLink;
                 if (link == null)
                 {
-                    return;
+                    break;
                 }
 
                 DomainRoleInfo.SetRolePlayer(link, parentRoleId, parent);
                 serializationContext.Directory.GetSerializer(link.GetDomainClass().Id).Read(serializationContext, link, reader);
+                read = true;
             }
+
+            return read;
         }
 
         /// <summary>

@@ -84,6 +84,18 @@ namespace ZalveVex.Tests
             Assert.Empty(result);
             Assert.Equal(diagram.NestedChildShapes.OfType<NodeShape>().Select(s => s.Id), reloaded.NestedChildShapes.OfType<NodeShape>().Select(s => s.Id));
             Assert.Equal(expected, Describe(reloaded));
+
+            using (var transaction = model.Store.TransactionManager.BeginTransaction("Delete"))
+            {
+                order.Delete();
+                transaction.Commit();
+            }
+
+            Assert.Equal(new[] { expected[0], expected[5], expected[6], expected[7], expected[8], expected[9] }, Describe(diagram));
+            PatternModelSerializationHelper.Instance.SaveModel(result, model, this.path);
+            PatternModelSerializationHelper.Instance.SaveDiagram(result, diagram, this.path + ".diagram");
+            PatternModelSerializationHelper.Instance.LoadDiagram(result, PatternDefinitionTests.Load(this.path, result), this.path + ".diagram");
+            Assert.Empty(result);
         }
 
         [Fact]

@@ -96,14 +96,19 @@ namespace ZalveVex.Tests
             WriteDefinition(this.path,
                 "<pattern Id='' name='Search'><views><view Id='' name='DefaultView'>" +
                 "<elements cardinality='Lots'><element Id='' name='Provider'/></elements>" +
-                "<elements cardinality='OneToOne'><widget/></elements>" +
+                "<elements cardinality='OneToOne'><widget/></elements><extensionPoints/>" +
                 "</view></views></pattern>");
 
             var result = new SerializationResult();
             var model = Load(this.path, result);
 
             Assert.NotNull(model);
-            Assert.Equal(new[] { "cardinality", "widget", "ViewHasElements" }, result.Select(m => Regex.Match(m.Message, "'(cardinality|widget|ViewHasElements)'").Groups[1].Value));
+            Assert.Equal(new[] { "cardinality", "widget", "ViewHasElements", "ViewHasExtensionPoints" }, result.Select(m => Regex.Match(m.Message, "'(cardinality|widget|ViewHas\\w+)'").Groups[1].Value));
+
+            result = new SerializationResult();
+            PatternModelSerializationHelper.Instance.SaveModel(result, model, this.path);
+            model = Load(this.path, result);
+            Assert.Empty(result);
             Assert.Equal("Provider", ((IPatternInfo)model.PatternSchema).Views.Single().Elements.Single().Name);
         }
     }

@@ -566,6 +566,16 @@ namespace ZalveVex.Runtime.Schema
 			return new ViewHasExtensionPoints(partition, RoleAssignment.CreatePlaceholderRoleAssignment(ViewHasExtensionPoints.ViewSchemaDomainRoleId), RoleAssignment.CreatePlaceholderRoleAssignment(ViewHasExtensionPoints.ExtensionPointSchemaDomainRoleId));
 		}
 
+		public override void Read(SerializationContext serializationContext, ModelElement element, XmlReader reader)
+		{
+			if (reader.IsEmptyElement)
+			{
+				PatternModelSerializationBehaviorSerializationMessages.DanglingRelationship(serializationContext, reader, "ViewHasExtensionPoints");
+			}
+
+			base.Read(serializationContext, element, reader);
+		}
+
 		protected override void ReadPropertiesFromAttributes(SerializationContext serializationContext, ModelElement element, XmlReader reader)
 		{
 			var link = (ViewHasExtensionPoints)element;

@@ -729,6 +729,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             var shapeFields = this.ShapeFields;
             this.OnInitialize();
             this.Store.EventManagerDirectory.ElementAdded.Add(this.OnElementAdded);
+            this.Store.EventManagerDirectory.ElementDeleted.Add(this.OnElementDeleted);
             this.FixUp();
         }
 
@@ -765,6 +766,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             if (disposing)
             {
                 this.Store.EventManagerDirectory.ElementAdded.Remove(this.OnElementAdded);
+                this.Store.EventManagerDirectory.ElementDeleted.Remove(this.OnElementDeleted);
             }
         }
 
@@ -773,6 +775,17 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             if (!(e.ModelElement is PresentationElement))
             {
                 this.FixUp();
+            }
+        }
+
+        /// <summary>
+        /// Deletes the shapes and connectors of a deleted model element with it.
+        /// </summary>
+        private void OnElementDeleted(object sender, ElementDeletedEventArgs e)
+        {
+            foreach (var shape in this.NestedChildShapes.Where(shape => shape.ModelElement == e.ModelElement))
+            {
+                shape.Delete();
             }
         }
 

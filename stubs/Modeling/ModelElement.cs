@@ -61,8 +61,9 @@ namespace Microsoft.VisualStudio.Modeling
         /// </summary>
         public void Delete(params Guid[] domainRoleIdsToNotPropagate)
         {
-            if (this.IsDeleted)
+            if (this.IsDeleted || this is ElementLink)
             {
+                (this as ElementLink)?.DeleteLink(domainRoleIdsToNotPropagate);
                 return;
             }
 

@@ -250,6 +250,7 @@ namespace ZalveVex.Modeling
             var context = new SerializationContext(this.CreateDirectory(), fileName, serializationResult);
             using (var transaction = store.TransactionManager.BeginTransaction("Load " + Path.GetFileName(fileName), true))
             using (var reader = XmlReader.Create(fileName, new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true, IgnoreProcessingInstructions = true }))
+            try
             {
                 reader.MoveToContent();
                 var serializer = context.Directory.GetSerializer(rootDomainClassId);
@@ -272,8 +273,19 @@ namespace ZalveVex.Modeling
                     return null;
                 }
 
+                // A link that lacks one of its ends was reported where it was read, and goes.
+                foreach (var link in store.ElementDirectory.AllElements.OfType<ElementLink>().Where(link => link.LinkedElements.Contains(null)).ToList())
+                {
+                    link.Delete();
+                }
+
                 transaction.Commit();
                 return root;
+            }
+            catch (XmlException e)
+            {
+                serializationResult.AddMessage(new SerializationMessage(SerializationMessageKind.Error, e.Message, fileName, e.LineNumber, e.LinePosition));
+                return null;
             }
         }
 

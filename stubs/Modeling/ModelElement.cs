@@ -61,9 +61,15 @@ namespace Microsoft.VisualStudio.Modeling
         /// </summary>
         public void Delete(params Guid[] domainRoleIdsToNotPropagate)
         {
-            if (this.IsDeleted || this is ElementLink)
+            var thisLink = this as ElementLink;
+            if (thisLink != null)
             {
-                (this as ElementLink)?.DeleteLink(domainRoleIdsToNotPropagate);
+                thisLink.DeleteLink(domainRoleIdsToNotPropagate);
+                return;
+            }
+
+            if (this.IsDeleted)
+            {
                 return;
             }
 

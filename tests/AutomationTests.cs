@@ -68,6 +68,7 @@ namespace ZalveVex.Tests
             Directory.CreateDirectory(Path.Combine(this.folder, "Web", "Views", "Account"));
             Directory.CreateDirectory(Path.Combine(this.folder, "Web", "Views", "Home"));
             File.WriteAllText(Path.Combine(this.folder, "Web", "Web.csproj"), "<Project />");
+            File.WriteAllText(Path.Combine(this.folder, "Web", "Views", "Account", "LogOn.aspx"), string.Empty);
             File.WriteAllText(Path.Combine(this.folder, "Web", "Views", "Account", "Register.aspx"), string.Empty);
             File.WriteAllText(Path.Combine(this.folder, "Web", "Views", "Home", "index.ASPX"), string.Empty);
             var solution = new FolderSolution(this.folder);
@@ -78,11 +79,11 @@ namespace ZalveVex.Tests
             var command = this.Compose(new CreateDefaultInstances(), solution, batch => batch.AddExportedValue<IControllers>(controllers));
             command.Execute();
 
-            Assert.Equal(new[] { "Account: Register, Change Password, Change Password Success, Log Off", "Home: About, Index" },
+            Assert.Equal(new[] { "Account: Log On, Register, Change Password, Change Password Success, Log Off", "Home: About, Index" },
                 controllers.Controller.Select(c => c.InstanceName + ": " + string.Join(", ", c.Actions.Action.Select(a => a.InstanceName))));
             var forms = controllers.Controller.SelectMany(c => c.Actions.Action).Where(a => a.ViewForm != null).ToList();
-            Assert.Equal(new[] { "Register", "Index" }, forms.Select(a => a.ViewForm.InstanceName));
-            Assert.Equal(new[] { "Register.aspx", "index.ASPX" }, forms.Select(a => Path.GetFileName(a.ViewForm.AsProduct().GetResolvedReferences(uriService).Single().PhysicalPath)));
+            Assert.Equal(new[] { "Log On", "Register", "Index" }, forms.Select(a => a.ViewForm.InstanceName));
+            Assert.Equal(new[] { "LogOn.aspx", "Register.aspx", "index.ASPX" }, forms.Select(a => Path.GetFileName(a.ViewForm.AsProduct().GetResolvedReferences(uriService).Single().PhysicalPath)));
             Assert.All(forms, a => Assert.NotNull(a.ViewForm.As<IProduct>().As<CustomFormToolkit.ICustomForm>()));
         }
 

@@ -84,6 +84,7 @@ namespace MVCAppToolkit.Automation.Commands
             this.CreateControllerInstance(
                 "Account",
                 new string[]{
+                    "Log On",
                     "Register",
                     "Change Password",
                     "Change Password Success",

@@ -758,7 +758,7 @@ namespace ZalveVex.Runtime.Schema
 			Debug.Assert(link != null, "Expecting an instance of ElementHasExtensionPoints!");
 			// The qualified name is the link's Id in "D" format, so monikers for this link are
 			// never empty.
-			return ((ModelElement)link).Id.ToString("D", System.Globalization.CultureInfo.CurrentCulture);
+			return link.Id.ToString("D", System.Globalization.CultureInfo.CurrentCulture);
 		}  // end of CalculateQualifiedName
 		/// <summary>
 		/// Calculate the reference qualifier of ElementHasExtensionPoints. It is the qualifier that will be added when this type of element is referred to.

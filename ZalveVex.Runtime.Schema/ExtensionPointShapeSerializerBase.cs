@@ -172,9 +172,9 @@ namespace ZalveVex.Runtime.Schema
                     {
                         // The value is set through the domain property info rather than the typed
                         // property, going straight to the stored value.
-                        domainPropertyInfo = ((ModelElement)instanceOfExtensionPointShape).Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringFillColorDomainPropertyId);
+                        domainPropertyInfo = instanceOfExtensionPointShape.Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringFillColorDomainPropertyId);
                         Debug.Assert(domainPropertyInfo != null, "Cannot get DomainPropertyInfo for ExtensionPointShape.TailoringFillColor!");
-                        domainPropertyInfo.SetValue((ModelElement)instanceOfExtensionPointShape, colorValue);
+                        domainPropertyInfo.SetValue(instanceOfExtensionPointShape, colorValue);
                     }
                     else
                     {
@@ -189,9 +189,9 @@ namespace ZalveVex.Runtime.Schema
                 {
                     if (SerializationUtilities.TryGetValue<Color>(serializationContext, value, out colorValue))
                     {
-                        domainPropertyInfo = ((ModelElement)instanceOfExtensionPointShape).Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringTextColorDomainPropertyId);
+                        domainPropertyInfo = instanceOfExtensionPointShape.Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringTextColorDomainPropertyId);
                         Debug.Assert(domainPropertyInfo != null, "Cannot get DomainPropertyInfo for ExtensionPointShape.TailoringTextColor!");
-                        domainPropertyInfo.SetValue((ModelElement)instanceOfExtensionPointShape, colorValue);
+                        domainPropertyInfo.SetValue(instanceOfExtensionPointShape, colorValue);
                     }
                     else
                     {
@@ -206,9 +206,9 @@ namespace ZalveVex.Runtime.Schema
                 {
                     if (SerializationUtilities.TryGetValue<Color>(serializationContext, value, out colorValue))
                     {
-                        domainPropertyInfo = ((ModelElement)instanceOfExtensionPointShape).Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringOutlineColorDomainPropertyId);
+                        domainPropertyInfo = instanceOfExtensionPointShape.Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringOutlineColorDomainPropertyId);
                         Debug.Assert(domainPropertyInfo != null, "Cannot get DomainPropertyInfo for ExtensionPointShape.TailoringOutlineColor!");
-                        domainPropertyInfo.SetValue((ModelElement)instanceOfExtensionPointShape, colorValue);
+                        domainPropertyInfo.SetValue(instanceOfExtensionPointShape, colorValue);
                     }
                     else
                     {
@@ -644,10 +644,10 @@ namespace ZalveVex.Runtime.Schema
             string value;
             if (!serializationContext.Result.Failed)
             {
-                domainPropertyInfo = ((ModelElement)instanceOfExtensionPointShape).Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringFillColorDomainPropertyId);
+                domainPropertyInfo = instanceOfExtensionPointShape.Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringFillColorDomainPropertyId);
                 Debug.Assert(domainPropertyInfo != null, "Cannot get DomainPropertyInfo for ExtensionPointShape.TailoringFillColor!");
                 // The stored value is cast straight to Color; each property here holds a Color.
-                color = (Color)domainPropertyInfo.GetValue((ModelElement)instanceOfExtensionPointShape);
+                color = (Color)domainPropertyInfo.GetValue(instanceOfExtensionPointShape);
                 value = SerializationUtilities.GetString<Color>(serializationContext, color);
                 if (!serializationContext.Result.Failed)
                 {
@@ -663,9 +663,9 @@ namespace ZalveVex.Runtime.Schema
             }
             if (!serializationContext.Result.Failed)
             {
-                domainPropertyInfo = ((ModelElement)instanceOfExtensionPointShape).Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringTextColorDomainPropertyId);
+                domainPropertyInfo = instanceOfExtensionPointShape.Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringTextColorDomainPropertyId);
                 Debug.Assert(domainPropertyInfo != null, "Cannot get DomainPropertyInfo for ExtensionPointShape.TailoringTextColor!");
-                color = (Color)domainPropertyInfo.GetValue((ModelElement)instanceOfExtensionPointShape);
+                color = (Color)domainPropertyInfo.GetValue(instanceOfExtensionPointShape);
                 value = SerializationUtilities.GetString<Color>(serializationContext, color);
                 if (!serializationContext.Result.Failed)
                 {
@@ -679,9 +679,9 @@ namespace ZalveVex.Runtime.Schema
             }
             if (!serializationContext.Result.Failed)
             {
-                domainPropertyInfo = ((ModelElement)instanceOfExtensionPointShape).Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringOutlineColorDomainPropertyId);
+                domainPropertyInfo = instanceOfExtensionPointShape.Partition.DomainDataDirectory.GetDomainProperty(ExtensionPointShapeBase.TailoringOutlineColorDomainPropertyId);
                 Debug.Assert(domainPropertyInfo != null, "Cannot get DomainPropertyInfo for ExtensionPointShape.TailoringOutlineColor!");
-                color = (Color)domainPropertyInfo.GetValue((ModelElement)instanceOfExtensionPointShape);
+                color = (Color)domainPropertyInfo.GetValue(instanceOfExtensionPointShape);
                 value = SerializationUtilities.GetString<Color>(serializationContext, color);
                 if (!serializationContext.Result.Failed)
                 {
@@ -729,7 +729,7 @@ namespace ZalveVex.Runtime.Schema
             Debug.Assert(instanceOfExtensionPointShape != null, "Expecting an instance of ExtensionPointShape!");
             // The key depends only on the element Id, not on its owner or position, so it stays
             // the same when the shape moves.
-            return ((ModelElement)instanceOfExtensionPointShape).Id.ToString("D", CultureInfo.CurrentCulture);
+            return instanceOfExtensionPointShape.Id.ToString("D", CultureInfo.CurrentCulture);
         }
 
         /// <summary>

@@ -274,8 +274,8 @@ namespace ZalveVex.Runtime.Schema
                     DomainRoleInfo.SetRolePlayer(childPatternElementHasPropertiesRelationship, PatternElementHasProperties.PatternElementSchemaDomainRoleId, element);
 
                     // Read any properties in the new relationship.
-                    childSerializer = serializationContext.Directory.GetSerializer(((ModelElement)childPatternElementHasPropertiesRelationship).GetDomainClass().Id);
-                    Debug.Assert(childSerializer != null, "Cannot find serializer for " + ((ModelElement)childPatternElementHasPropertiesRelationship).GetDomainClass().Name + "!");
+                    childSerializer = serializationContext.Directory.GetSerializer(childPatternElementHasPropertiesRelationship.GetDomainClass().Id);
+                    Debug.Assert(childSerializer != null, "Cannot find serializer for " + childPatternElementHasPropertiesRelationship.GetDomainClass().Name + "!");
                     childSerializer.Read(serializationContext, childPatternElementHasPropertiesRelationship, reader);
                 }
                 else
@@ -331,8 +331,8 @@ namespace ZalveVex.Runtime.Schema
                     DomainRoleInfo.SetRolePlayer(childPatternElementHasAutomationSettingsRelationship, PatternElementHasAutomationSettings.PatternElementSchemaDomainRoleId, element);
 
                     // Read any properties in the new relationship.
-                    childSerializer = serializationContext.Directory.GetSerializer(((ModelElement)childPatternElementHasAutomationSettingsRelationship).GetDomainClass().Id);
-                    Debug.Assert(childSerializer != null, "Cannot find serializer for " + ((ModelElement)childPatternElementHasAutomationSettingsRelationship).GetDomainClass().Name + "!");
+                    childSerializer = serializationContext.Directory.GetSerializer(childPatternElementHasAutomationSettingsRelationship.GetDomainClass().Id);
+                    Debug.Assert(childSerializer != null, "Cannot find serializer for " + childPatternElementHasAutomationSettingsRelationship.GetDomainClass().Name + "!");
                     childSerializer.Read(serializationContext, childPatternElementHasAutomationSettingsRelationship, reader);
                 }
                 else
@@ -684,9 +684,9 @@ namespace ZalveVex.Runtime.Schema
                     // the short form the reader expects.
                     if (link.GetType() != propagateRelationshipType)
                     {
-                        DomainClassXmlSerializer serializer0 = serializationContext.Directory.GetSerializer(((ModelElement)link).GetDomainClass().Id);
-                        Debug.Assert(serializer0 != null, "Cannot find serializer for " + ((ModelElement)link).GetDomainClass().Name + "!");
-                        serializer0.Write(serializationContext, link, writer);
+                        DomainClassXmlSerializer linkSerializer = serializationContext.Directory.GetSerializer(link.GetDomainClass().Id);
+                        Debug.Assert(linkSerializer != null, "Cannot find serializer for " + link.GetDomainClass().Name + "!");
+                        linkSerializer.Write(serializationContext, link, writer);
                     }
                     else
                     {
@@ -716,9 +716,9 @@ namespace ZalveVex.Runtime.Schema
 
                     if (link.GetType() != propagateRelationshipType)
                     {
-                        DomainClassXmlSerializer serializer0 = serializationContext.Directory.GetSerializer(((ModelElement)link).GetDomainClass().Id);
-                        Debug.Assert(serializer0 != null, "Cannot find serializer for " + ((ModelElement)link).GetDomainClass().Name + "!");
-                        serializer0.Write(serializationContext, link, writer);
+                        DomainClassXmlSerializer linkSerializer = serializationContext.Directory.GetSerializer(link.GetDomainClass().Id);
+                        Debug.Assert(linkSerializer != null, "Cannot find serializer for " + link.GetDomainClass().Name + "!");
+                        linkSerializer.Write(serializationContext, link, writer);
                     }
                     else
                     {
